@@ -32,5 +32,28 @@ namespace Agilent.AgM9018.Interop
 		
 		AgM9018TrigBus3To2To1 = 7,
 		
+		/// <summary>
+		/// Bus configurations by letter, and by the trigger they pass on.
+		/// </summary>
+		AgM9018TrigBusA = 8,
+		
+		AgM9018TrigBusB = 9,
+		
+		AgM9018TrigBusC = 10,
+		
+		AgM9018TrigBusD = 11,
+		
+		AgM9018TrigBusE = 12,
+		
+		AgM9018TrigBusF = 13,
+		
+		AgM9018TrigBusG = 14,
+		
+		AgM9018BusTrigger4 = 15,
+		
+		AgM9018BusTrigger5 = 16,
+		
+		AgM9018BusTrigger6 = 17,
+		
 	}
 }

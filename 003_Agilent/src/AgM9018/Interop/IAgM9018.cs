@@ -10,7 +10,7 @@ namespace Agilent.AgM9018.Interop
     /// </summary>
     [System.Runtime.InteropServices.ComImport]
     [System.Runtime.InteropServices.TypeIdentifier()]
-    [System.Runtime.InteropServices.InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
+    [System.Runtime.InteropServices.InterfaceType(global::System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
     [System.Runtime.InteropServices.Guid("48CED44B-F7CC-4612-966B-246B32FC58DD")]
 	public interface IAgM9018 : Ivi.Driver.Interop.IIviDriver
 	{

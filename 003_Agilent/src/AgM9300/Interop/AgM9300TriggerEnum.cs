@@ -38,5 +38,12 @@ namespace Agilent.AgM9300.Interop
 		/// </summary>
 		AgM9300TriggerPXIAutoTrigger = 10,
 		
+		/// <summary>
+		/// Power-on line 2 and event line 3.
+		/// </summary>
+		AgM9300TriggerPon2 = 11,
+		
+		AgM9300TriggerEvent3 = 12,
+		
 	}
 }

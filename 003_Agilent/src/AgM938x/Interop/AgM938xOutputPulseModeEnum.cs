@@ -18,5 +18,19 @@ namespace Agilent.AgM938x.Interop
 		
 		AgM938xOutputPulseModeNotPulsed = 2,
 		
+		/// <summary>
+		/// Other names of the unpulsed output, as some callers write it.
+		/// </summary>
+		AgM938xOutputPulseModeContinuous = AgM938xOutputPulseModeNotPulsed,
+		
+		AgM938xOutputPulseNone = AgM938xOutputPulseModeNotPulsed,
+		
+		/// <summary>
+		/// Three blanks the output with the waveform's pulse marker, and four pulses it internally.
+		/// </summary>
+		AgM938xOutputPulseModeFollowMarker = 3,
+		
+		AgM938xOutputPulseInternal = 4,
+		
 	}
 }

@@ -14,5 +14,10 @@ namespace Agilent.AgM938x.Interop
 		/// </summary>
 		AgM938xPXIResourceTypeTTL_TRIGGER = 0,
 		
+		/// <summary>
+		/// Other name of the TTL trigger type, as some callers write it.
+		/// </summary>
+		AgM938xPXIResourceTypeTrigger = AgM938xPXIResourceTypeTTL_TRIGGER,
+		
 	}
 }

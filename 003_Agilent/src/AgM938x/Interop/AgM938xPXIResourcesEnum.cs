@@ -29,5 +29,14 @@ namespace Agilent.AgM938x.Interop
 		
 		AgM938xPXIResourcesTTL_TRIGGER_7 = 7,
 		
+		/// <summary>
+		/// Named trigger resources rather than fixed lines.
+		/// </summary>
+		AgM938xPXIResourceAlcHoldTrigger = 8,
+		
+		AgM938xPXIResourceAlcTrigger = 9,
+		
+		AgM938xPXIResourceExternalTrigger = 10,
+		
 	}
 }

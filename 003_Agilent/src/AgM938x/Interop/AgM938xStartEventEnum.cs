@@ -18,5 +18,15 @@ namespace Agilent.AgM938x.Interop
 		AgM938xStartEventExternalTrigger = 1,
 		
 		AgM938xStartEventSoftwareTrigger = 2,
+		
+		/// <summary>
+		/// Other name of the immediate start, as some callers write it.
+		/// </summary>
+		AgM938xStartImmediate = AgM938xStartEventImmediate,
+		
+		/// <summary>
+		/// Waits for a rising edge on event line 0.
+		/// </summary>
+		AgM938xStartEvent0Rising = 3,
 	}
 }

@@ -14,5 +14,15 @@ namespace Agilent.AgM938x.Interop
 		
 		AgM938xTimeoutModeTimeoutAbort = 1,
 		
+		/// <summary>
+		/// Other name of the aborting timeout, as some callers write it.
+		/// </summary>
+		AgM938xTimeoutModeAbort = AgM938xTimeoutModeTimeoutAbort,
+		
+		/// <summary>
+		/// The driver picks the timeout behaviour.
+		/// </summary>
+		AgM938xTimeoutModeAuto = 2,
+		
 	}
 }

@@ -36,6 +36,13 @@ namespace Agilent.AgM938x.Interop
 		/// <summary>
 		/// Value 10 selects the automatic PXI trigger.
 		/// </summary>
-		AgM938xTriggerPXIAutoTrigger = 10
+		AgM938xTriggerPXIAutoTrigger = 10,
+		
+		/// <summary>
+		/// Other names of PXI lines 5 and 7, as some callers write them.
+		/// </summary>
+		AgM938xTriggerPxi5 = AgM938xTriggerPXITrigger5,
+		
+		AgM938xTrigger7 = AgM938xTriggerPXITrigger7
 	}
 }

@@ -16,5 +16,12 @@ namespace Agilent.AgM938x.Interop
 		
 		AgM938xTriggerSlopeNegative = 1,
 		
+		/// <summary>
+		/// Other names of the positive edge, as some callers write it.
+		/// </summary>
+		AgM938xTriggerSlopePos = AgM938xTriggerSlopePositive,
+		
+		AgM938xTrigRising = AgM938xTriggerSlopePositive,
+		
 	}
 }

@@ -16,5 +16,15 @@ namespace Agilent.AgM938x.Interop
 		
 		AgM938xTriggerTermination50Ohm = 1,
 		
+		/// <summary>
+		/// Other name of the 50 ohm termination, as some callers write it.
+		/// </summary>
+		AgM938xTrigTermination50Ohm = AgM938xTriggerTermination50Ohm,
+		
+		/// <summary>
+		/// Termination to -2 V.
+		/// </summary>
+		AgM938xTriggerTerminationNeg2 = 2,
+		
 	}
 }

@@ -8,7 +8,7 @@ namespace Agilent.AgM938x.Interop
     /// the vtable slots.
     /// </summary>
     [System.Runtime.InteropServices.ComImport]
-    [System.Runtime.InteropServices.InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
+    [System.Runtime.InteropServices.InterfaceType(global::System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
     [System.Runtime.InteropServices.TypeIdentifier()]
     [System.Runtime.InteropServices.Guid("886A2A1A-5D12-409F-A95E-77D4FA489003")]
 	public interface IAgM938x : Ivi.Driver.Interop.IIviDriver
@@ -76,6 +76,11 @@ namespace Agilent.AgM938x.Interop
             [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.Interface)]
             get;
         }
+
+        /// <summary>
+        /// Sends the pending settings to the hardware.
+        /// </summary>
+        void Apply();
 #endregion
 
 	}

@@ -45,6 +45,35 @@ namespace Agilent.AgM938x.Interop
             [param: System.Runtime.InteropServices.In]
             set;
         }
+
+        /// <summary>
+        /// Baseband frequency offset in Hz.
+        /// </summary>
+        double BasebandFrequency
+        {
+            get;
+            [param: System.Runtime.InteropServices.In]
+            set;
+        }
+
+        /// <summary>
+        /// Baseband amplitude offset in dB.
+        /// </summary>
+        double BasebandPower
+        {
+            get;
+            [param: System.Runtime.InteropServices.In]
+            set;
+        }
+
+        /// <summary>
+        /// Builds and plays sequences of uploaded waveforms.
+        /// </summary>
+        IAgM938xModulationSequence Sequence
+        {
+            [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
+            get;
+        }
 #endregion
 
 	}

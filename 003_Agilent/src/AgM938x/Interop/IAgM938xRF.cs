@@ -24,6 +24,40 @@ namespace Agilent.AgM938x.Interop
         /// Switches the output on or off and picks the pulse behaviour.
         /// </summary>
         void ConfigureOutput([System.Runtime.InteropServices.In] bool Enabled, [System.Runtime.InteropServices.In] AgM938xOutputPulseModeEnum PulseMode);
+
+        /// <summary>
+        /// Carrier frequency in Hz.
+        /// </summary>
+        double Frequency
+        {
+            get;
+            [param: System.Runtime.InteropServices.In]
+            set;
+        }
+
+        /// <summary>
+        /// Output power in dBm.
+        /// </summary>
+        double Level
+        {
+            get;
+            [param: System.Runtime.InteropServices.In]
+            set;
+        }
+
+        bool OutputEnabled
+        {
+            get;
+            [param: System.Runtime.InteropServices.In]
+            set;
+        }
+
+        AgM938xOutputPulseModeEnum OutputPulseMode
+        {
+            get;
+            [param: System.Runtime.InteropServices.In]
+            set;
+        }
 #endregion
 
 	}

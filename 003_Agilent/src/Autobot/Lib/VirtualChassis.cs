@@ -13,7 +13,7 @@ namespace Agilent.Autobot.Lib
     {
         public VirtualModule identity = null;
         private VirtualSlot _slots;
-        private AgM9018 chassisDriver = new AgM9018();
+        private Agilent.AgM9018.Interop.AgM9018 chassisDriver = new Agilent.AgM9018.Interop.AgM9018();
         private VirtualModule[,] triggerBusReservation= new VirtualModule[3,8];
         private TriggerBusEnum[] triggerBusSettings = new TriggerBusEnum[8];
 

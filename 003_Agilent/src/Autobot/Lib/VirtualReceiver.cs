@@ -12,7 +12,7 @@ namespace Agilent.Autobot.Lib
         protected VirtualModule digitizer;
         public enum ReceiverRole {Unassigned, Master, Channel2, Channel3, Channel4};
         public ReceiverRole Position = ReceiverRole.Unassigned;
-        private AgM9391 receiverDriver = new AgM9391();
+        private Agilent.AgM9391.Interop.AgM9391 receiverDriver = new Agilent.AgM9391.Interop.AgM9391();
 
         public VirtualReceiver( string name, VirtualChassis chassis, VirtualModule Synthesizer, VirtualModule DownConverter, VirtualModule Digitizer)
         {

@@ -10,6 +10,11 @@ namespace Agilent.Autobot.Lib
     public class VisaException : Exception
     {
         /// <summary>
+        /// Status of a search or open that finds no resource; ResourceManager reads it as "none".
+        /// </summary>
+        public const int VI_ERROR_RSRC_NFOUND = -1073807343;
+
+        /// <summary>
         /// Holds the raw status exactly as the VISA call returned it; the constructor neither
         /// checks nor maps it, so any int is accepted.
         /// </summary>

@@ -297,6 +297,7 @@ namespace MIMOTestPlan
             0,
             0,
             0});
+            this.Freq4MHzControl.ValueChanged += new System.EventHandler(this.M9381_ValueChanged);
             // 
             // label11
             // 
@@ -353,6 +354,7 @@ namespace MIMOTestPlan
             0,
             0,
             0});
+            this.Freq3MHzControl.ValueChanged += new System.EventHandler(this.M9381_ValueChanged);
             // 
             // label8
             // 

@@ -97,11 +97,11 @@ namespace MIMOTestPlan
             // off above the field can still be true.
             if (mVSAChassisEnabled)
             {
-                chassisResourceStringBox.Enabled = true;
+                chassisVSAResourceStringBox.Enabled = true;
             }
             else
             {
-                chassisResourceStringBox.Enabled = false;
+                chassisVSAResourceStringBox.Enabled = false;
             }
 
             wf1RadioButton.Text = "802.11ac 1-stream 80 MHz BW 256 QAM";
@@ -130,7 +130,7 @@ namespace MIMOTestPlan
             else if (numChannels == 4)
             {
                 wf5RadioButton.Text = "802.11ac MCS9 4-stream 80 MHz BW";
-                wf6RadioButton.Text = "802.11ac MCS8 4-stream 160 MHz BW";
+                wf6RadioButton.Text = "802.11ac MCS9 4-stream 160 MHz BW";
                 wf7RadioButton.Text = "802.11n MCS31 40 MHz BW";
                 wf8RadioButton.Text = "802.11n MCS31 20 MHz BW";
             }

@@ -39,6 +39,7 @@ namespace VSG_SFP
             this.label19 = new System.Windows.Forms.Label();
             this.wfFileChan2Box = new System.Windows.Forms.TextBox();
             this.loadWaveformButton = new System.Windows.Forms.Button();
+            this.monitorButton = new System.Windows.Forms.Button();
             this.AnalogBox = new System.Windows.Forms.GroupBox();
             this.label10 = new System.Windows.Forms.Label();
             this.Freq2MHzControl = new System.Windows.Forms.NumericUpDown();
@@ -172,6 +173,17 @@ namespace VSG_SFP
             this.loadWaveformButton.Text = "Load Waveform Files";
             this.loadWaveformButton.UseVisualStyleBackColor = true;
             this.loadWaveformButton.Click += new System.EventHandler(this.loadWaveformButton_Click);
+            // 
+            // monitorButton
+            // 
+            this.monitorButton.Enabled = false;
+            this.monitorButton.Location = new System.Drawing.Point(252, 405);
+            this.monitorButton.Name = "monitorButton";
+            this.monitorButton.Size = new System.Drawing.Size(106, 45);
+            this.monitorButton.TabIndex = 63;
+            this.monitorButton.Text = "Monitor";
+            this.monitorButton.UseVisualStyleBackColor = true;
+            this.monitorButton.Click += new System.EventHandler(this.monitorButton_Click);
             // 
             // AnalogBox
             // 
@@ -588,6 +600,7 @@ namespace VSG_SFP
             this.Controls.Add(this.label19);
             this.Controls.Add(this.wfFileChan2Box);
             this.Controls.Add(this.loadWaveformButton);
+            this.Controls.Add(this.monitorButton);
             this.Controls.Add(this.statusStrip1);
             this.Controls.Add(this.closeButton);
             this.Controls.Add(this.initButton);
@@ -623,6 +636,7 @@ namespace VSG_SFP
         private System.Windows.Forms.Label label19;
         private System.Windows.Forms.TextBox wfFileChan2Box;
         private System.Windows.Forms.Button loadWaveformButton;
+        private System.Windows.Forms.Button monitorButton;
         internal System.Windows.Forms.GroupBox AnalogBox;
         internal System.Windows.Forms.NumericUpDown Amp_dBmControl;
         internal System.Windows.Forms.Label Frequency;

@@ -115,6 +115,7 @@ namespace VSG_SFP
             initButton.Enabled = false;
             simulateBox.Enabled = false;
             loadWaveformButton.Enabled = true;
+            monitorButton.Enabled = true;
             FreqMHzControl.Enabled = true;
             // Channel 2 frequency is unlocked only for handles that allow a separate channel 2
             // tuning.
@@ -143,6 +144,7 @@ namespace VSG_SFP
             simulateBox.Enabled = true;
 
             loadWaveformButton.Enabled = false;
+            monitorButton.Enabled = false;
             FreqMHzControl.Enabled = false;
             Freq2MHzControl.Enabled = false;
             Amp_dBmControl.Enabled = false;
@@ -179,17 +181,17 @@ namespace VSG_SFP
             {
                 Freq2MHzControl.Value = FreqMHzControl.Value;
             }
-            // A checked blanking box means no output pulsing. An unchecked box selects internal
-            // pulse mode.
+            // A checked blanking box blanks the output with internal pulsing. An unchecked box
+            // leaves the output unpulsed.
             if (pulseBlankingEnableCheckBox.Checked)
-            {
-                M9381chan1.RF.OutputPulseMode = AgM938xOutputPulseModeEnum.AgM938xOutputPulseNone;
-                M9381chan2.RF.OutputPulseMode = AgM938xOutputPulseModeEnum.AgM938xOutputPulseNone;
-            }
-            else
             {
                 M9381chan1.RF.OutputPulseMode = AgM938xOutputPulseModeEnum.AgM938xOutputPulseInternal;
                 M9381chan2.RF.OutputPulseMode = AgM938xOutputPulseModeEnum.AgM938xOutputPulseInternal;
+            }
+            else
+            {
+                M9381chan1.RF.OutputPulseMode = AgM938xOutputPulseModeEnum.AgM938xOutputPulseNone;
+                M9381chan2.RF.OutputPulseMode = AgM938xOutputPulseModeEnum.AgM938xOutputPulseNone;
             }
 
             // The controls are in MHz and the driver takes Hz. For example, 5200 MHz is sent as
@@ -443,13 +445,13 @@ namespace VSG_SFP
 
                 if (pulseBlankingEnableCheckBox.Checked)
                 {
-                    M9381chan1.RF.OutputPulseMode = AgM938xOutputPulseModeEnum.AgM938xOutputPulseNone;
-                    M9381chan2.RF.OutputPulseMode = AgM938xOutputPulseModeEnum.AgM938xOutputPulseNone;
+                    M9381chan1.RF.OutputPulseMode = AgM938xOutputPulseModeEnum.AgM938xOutputPulseInternal;
+                    M9381chan2.RF.OutputPulseMode = AgM938xOutputPulseModeEnum.AgM938xOutputPulseInternal;
                 }
                 else
                 {
-                    M9381chan1.RF.OutputPulseMode = AgM938xOutputPulseModeEnum.AgM938xOutputPulseInternal;
-                    M9381chan2.RF.OutputPulseMode = AgM938xOutputPulseModeEnum.AgM938xOutputPulseInternal;
+                    M9381chan1.RF.OutputPulseMode = AgM938xOutputPulseModeEnum.AgM938xOutputPulseNone;
+                    M9381chan2.RF.OutputPulseMode = AgM938xOutputPulseModeEnum.AgM938xOutputPulseNone;
                 }
                 // Both channels get identical external trigger settings: trigger line 7, rising
                 // edge and 50 ohm termination. Their start conditions must match for lockstep
@@ -1002,6 +1004,8 @@ namespace VSG_SFP
         #endregion
         private void monitorButton_Click(object sender, EventArgs e)
         {
+            new vsgMonitor(M9381chan1).Show();
+            new vsgMonitor(M9381chan2).Show();
         }
 
         private void scaleOffsetBox_TextChanged(object sender, EventArgs e)

@@ -9,6 +9,9 @@ namespace VSG_SFP
 	public class vsgMonitor : System.Windows.Forms.Form
 	{
 		public IAgM938x M9381;
+		// Set while updateGuiControls fills the controls, so their ValueChanged events don't
+		// write the half-filled controls back to the generator.
+		private bool updating;
 
 		#region " Windows Form Designer generated code "
 
@@ -20,8 +23,8 @@ namespace VSG_SFP
 
 			//Add any initialization after the InitializeComponent() call
 			M9381 = myM9381;
-			// Runs only after M9381 is set, because each control assignment in updateGuiControls
-			// raises ValueChanged, which writes every setting through M9381.
+			// Runs only after M9381 is set, because updateGuiControls reads every setting through
+			// M9381.
 			updateGuiControls();
 		}
 
@@ -32,6 +35,7 @@ namespace VSG_SFP
 		/// </summary>
 		private void updateGuiControls()
 		{
+			updating = true;
 			// The driver value is in Hz and the control in MHz, so 1E9 Hz shows as 1000.000.
 			FreqMHzControl.Value = (decimal)(M9381.RF.Frequency / 1E6);
 			Amp_dBmControl.Value = (decimal)M9381.RF.Level;
@@ -43,6 +47,7 @@ namespace VSG_SFP
 			ModEnableControl.Checked = M9381.Modulation.Enabled;
 			AlcEnableControl.Checked = M9381.ALC.Enabled;
 
+			updating = false;
 			Application.DoEvents();
 		}
 
@@ -57,7 +62,8 @@ namespace VSG_SFP
 		/// </summary>
 		private void M9381_ValueChanged(System.Object sender, System.EventArgs e)
 		{
-			readGuiControls();
+			if (!updating)
+				readGuiControls();
 		}
 
 		private void readGuiControls()

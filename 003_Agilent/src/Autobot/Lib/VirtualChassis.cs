@@ -498,6 +498,20 @@ namespace Agilent.Autobot.Lib
 
         public void ErrorQuery( ResponseLogger output )
         {
+            if (chassisDriver.Initialized)
+            {
+                int returnValue = -1;
+                string message = string.Empty;
+                do
+                {
+                    chassisDriver.Utility.ErrorQuery( ref returnValue, ref message );
+                    if (returnValue != 0)
+                    {
+                        output.Append( string.Format( "{2} ErrorQuery returned {0}: {1}\n", returnValue, message, name ) );
+                        output.MarkAsFailed();
+                    }
+                } while (returnValue != 0);
+            }
         }
 
         /// <summary>

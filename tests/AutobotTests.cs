@@ -70,7 +70,9 @@ namespace Tests
                 "ASRL1::INSTR; 5564; Agilent Technologies; 1; Serial; 1; 5"));
 
             Assert.Equal(new short[] { 1, 2 }, found.Select(c => c.identity.chassisNumber));
+            // Addresses and names longer than 16 characters arrive whole.
             Assert.Equal("PXI1::0::0::INSTR", found[0].identity.deviceAddress);
+            Assert.Equal("Agilent Technologies", found[0].identity.manufacturerName);
             Assert.Equal("M9300A Reference", found[0].slots[3].modelName);
             Assert.Null(found[0].slots[5]);
             Assert.Equal(-1, found[1].slots.LastIndex);
@@ -244,8 +246,10 @@ namespace Tests
             Assert.Contains(vsg2 + "external trigger on AgM938xTriggerPXITrigger0", lines);
             Assert.Contains("M9300A PXI10::0::0::INSTR: Apply: output trigger on AgM9300TriggerPXITrigger0", lines);
             Assert.Equal(5, lines.Count(l => l.Contains("session opened")));
-            // No hint for a source that kept the default lines.
+            // No hint for a source that kept the default lines, nor for one that was never configured.
             Assert.DoesNotContain(lines, l => l.StartsWith("M9381A PXI2::") && l.Contains("hint"));
+            VirtualSource unconfigured = new VirtualSource("vsg", chassis, Module(1, Identifier.M9311A_MODULATOR_CODE), Module(3, Identifier.M9310A_RF_OUTPUT_CODE), Module(4, Identifier.M9301A_SYNTHESIZER_CODE));
+            Assert.DoesNotContain(Ui.Transcript(() => unconfigured.SetupDevice(logger)), l => l.Contains("hint"));
         }
 
         [Fact]

@@ -63,7 +63,7 @@ public static class AgVisa32
             return VI_ERROR_RSRC_NFOUND;
         }
         retCount = matches.Count;
-        desc.Append(matches.Dequeue());
+        Write(desc, matches.Dequeue());
         findList = Open(matches);
         return VI_SUCCESS;
     }
@@ -81,7 +81,7 @@ public static class AgVisa32
         {
             return VI_ERROR_RSRC_NFOUND;
         }
-        desc.Append(matches.Dequeue());
+        Write(desc, matches.Dequeue());
         return VI_SUCCESS;
     }
 
@@ -129,8 +129,8 @@ public static class AgVisa32
         }
         switch (attribute)
         {
-            case VI_ATTR_MANF_NAME: attrState.Append(instrument.ManufacturerName); break;
-            case VI_ATTR_MODEL_NAME: attrState.Append(instrument.ModelName); break;
+            case VI_ATTR_MANF_NAME: Write(attrState, instrument.ManufacturerName); break;
+            case VI_ATTR_MODEL_NAME: Write(attrState, instrument.ModelName); break;
             default: return VI_ERROR_NSUP_ATTR;
         }
         return VI_SUCCESS;
@@ -139,6 +139,15 @@ public static class AgVisa32
     public static int viClose(int vi)
     {
         return sessions.Remove(vi) ? VI_SUCCESS : VI_ERROR_INV_OBJECT;
+    }
+
+    /// <summary>
+    /// The native call writes into the caller's buffer, which holds as many characters as the
+    /// StringBuilder's capacity when it is marshaled; a longer text is cut there.
+    /// </summary>
+    private static void Write(StringBuilder buffer, string text)
+    {
+        buffer.Append(text, 0, Math.Min(text.Length, buffer.Capacity - buffer.Length));
     }
 
     private static int Open(object session)

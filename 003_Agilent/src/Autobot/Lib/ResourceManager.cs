@@ -51,7 +51,8 @@ namespace Agilent.Autobot.Lib
             int visa_retcnt = 0;
             int visaret;
             
-            StringBuilder desc = new StringBuilder();
+            // VISA writes up to 256 characters into the buffer it is given.
+            StringBuilder desc = new StringBuilder(256);
 
             // find resources will throw errors if (1) VISA library is not present on the system or
             // (2) it is present but does not yet support TCP/IP LAN connections
@@ -67,20 +68,26 @@ namespace Agilent.Autobot.Lib
             // viFindRsrc returns the first match in desc; viFindNext gives the rest, one per call.
             string[] retval = new string[visa_retcnt];
 
-            if (visa_retcnt > 0)
+            try
             {
-                retval[0] = desc.ToString();
-                visa_retcnt -= 1;
-
-                for (int n = 1; visa_retcnt > 0; ++n)
+                if (visa_retcnt > 0)
                 {
-                    desc.Clear();
-                    handleVisaReturnValue(AgVisa32.viFindNext(visa_findlist, desc));
-                    retval[n] = desc.ToString();
+                    retval[0] = desc.ToString();
                     visa_retcnt -= 1;
+
+                    for (int n = 1; visa_retcnt > 0; ++n)
+                    {
+                        desc.Clear();
+                        handleVisaReturnValue(AgVisa32.viFindNext(visa_findlist, desc));
+                        retval[n] = desc.ToString();
+                        visa_retcnt -= 1;
+                    }
                 }
             }
-            handleVisaReturnValue(AgVisa32.viClose(visa_findlist));
+            finally
+            {
+                handleVisaReturnValue(AgVisa32.viClose(visa_findlist));
+            }
 
             return retval;
         }
@@ -94,8 +101,8 @@ namespace Agilent.Autobot.Lib
 
             int resource = 0;
             short manufacturerId, modelCode, chassisNumber, slotNumber;
-            StringBuilder manufacturerName = new StringBuilder();
-            StringBuilder modelName = new StringBuilder();
+            StringBuilder manufacturerName = new StringBuilder(256);
+            StringBuilder modelName = new StringBuilder(256);
 
             // create the resource
             handleVisaReturnValue(AgVisa32.viOpen(visa_rm, device_address, AgVisa32.VI_NULL, 2000, out resource));

@@ -436,9 +436,9 @@ namespace Agilent.Autobot.Lib
         public override string ToString()
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append(string.Format("::Chassis (M9018A) (chassis {0})::\n", identity.chassisNumber));
+            builder.Append(string.Format("::Chassis (M9018A) (chassis {0})::\n", identity != null ? identity.chassisNumber.ToString() : "Unknown"));
             builder.Append("Name: ").Append(name).Append("\n");
-            builder.Append("VISA address: ").Append(identity.deviceAddress).Append("\n");
+            builder.Append("VISA address: ").Append(GetVisaAddress()).Append("\n");
 
             for (int trigger = 0; trigger < 8; trigger++)
             {

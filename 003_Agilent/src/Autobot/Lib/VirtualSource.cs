@@ -41,8 +41,8 @@ namespace Agilent.Autobot.Lib
         /// <summary>
         /// Must be 0 to 7 when it differs from the default, or setup fails in getPXIResourcesEnum.
         /// </summary>
-        public int ExtTrigInput;
-        public int AlcHoldTrig;
+        public int ExtTrigInput = DEFAULT_EXT_TRIG_INPUT;
+        public int AlcHoldTrig = DEFAULT_ALC_HOLD_TRIG;
 
         public bool UseReferenceListenTrig = false;
         /// <summary>

@@ -93,7 +93,8 @@ namespace Agilent.Autobot.Lib.Prereq {
         }
 
         public override int GetHashCode() {
-            return versionString.GetHashCode() + 32890;
+            // Hashes the numbers that == compares, so "1.02" and "1.2" hash alike.
+            return string.Join(".", version).GetHashCode() + 32890;
         }
     }
 }

@@ -146,6 +146,32 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void Init_WhenADriverRefuses_ShowsWhyClosesWhatOpenedAndCanBeRetried()
+        {
+            using (Form1 form = Open(2))
+            {
+                TextBox vsg2 = Ui.Find<TextBox>(form, "vsg2ResourceStringBox");
+                vsg2.Text = "";
+
+                Assert.Equal(new[] { "M9381A: no instrument at resource \"\"" }, Ui.Answer(() => Init(form)));
+
+                Assert.False(form.mInitComplete);
+                Assert.Null(form.M9300);
+                Assert.Null(form.M9381[0]);
+                Assert.True(Ui.Find<Button>(form, "initButton").Enabled);
+                Assert.False(Ui.Find<Button>(form, "closeButton").Enabled);
+                Assert.False(Ui.Find<GroupBox>(form, "groupBox1").Enabled);
+                Assert.False(Ui.Find<Button>(form, "loadWaveformButton").Enabled);
+                Assert.True(Box(form, "numChannelsControl").Enabled);
+
+                vsg2.Text = "M9381Chan2";
+                Init(form);
+                Assert.True(form.mInitComplete);
+                Assert.True(Generator(form, 1).Initialized);
+            }
+        }
+
         [Theory]
         [InlineData(1, "5C", "", "")]
         [InlineData(2, "1D 2F 5E", "", "")]
@@ -175,6 +201,9 @@ namespace Tests
         {
             using (Form1 form = Open(4))
             {
+                // Before Init no driver is open, and a setting only changes the window.
+                CheckBox rf = Ui.Find<CheckBox>(form, "RfEnableControl");
+                Assert.Empty(Ui.Answer(() => { rf.Checked = false; rf.Checked = true; }));
                 Init(form);
 
                 Box(form, "FreqMHzControl").Value = 5300;
@@ -340,6 +369,8 @@ namespace Tests
 
                 Assert.Contains("lonely.HEADER", message);
                 Assert.False(Generator(form, 0).Arbs.ContainsKey("user"));
+                Assert.Equal("Initialization Complete", Ui.Find<StatusStrip>(form, "statusStrip1").Items["testStatusLabel"].Text);
+                Assert.False(Ui.Find<RadioButton>(form, "wf10RadioButton").Enabled);
             }
         }
 
@@ -362,9 +393,11 @@ namespace Tests
 
                 AgM938xClass.Arb cut = Generator(form, 0).Arbs["cutShort"];
                 Assert.Equal(new[] { 0.25, -0.25, 0.5, -0.5 }, cut.Data);
+                Assert.Equal(new byte[] { 3, 4 }, cut.Markers);
                 Assert.Equal(2, cut.SampleRate);
                 Assert.Equal(1.0, cut.Scale);
                 Assert.Equal(new[] { 0.1, 0.2, 0.3, 0.4 }, Generator(form, 0).Arbs["cutbinShort"].Data);
+                Assert.Equal(new byte[] { 3, 4 }, Generator(form, 0).Arbs["cutbinShort"].Markers);
             }
         }
 

@@ -249,9 +249,10 @@ namespace MIMOTestPlan
 
             // Connect and configure the VSG
             testStatusLabel.Text = "Initializing Hardware";
-            // initHardware, readGuiControls and loadVsgWaveform all catch their own errors and
-            // show a message, so this catch sees few faults and the UI below is unlocked even when
-            // the hardware is not up.
+            // loadVsgWaveform catches its own errors and shows a message, so a missing waveform
+            // file does not stop Init. A fault in initHardware or readGuiControls lands in this
+            // catch, which shows it and puts the window back as Close does, so the UI below is
+            // unlocked only when the hardware is up.
             try
             {
                 this.initHardware();
@@ -259,13 +260,15 @@ namespace MIMOTestPlan
                 // Waveforms are loaded after the drivers are open and set up, because each upload
                 // goes into an initialized generator.
                 loadWaveforms(); //must be at the end
-                // Set even when an inner call failed silently, because those failures never reach
-                // this catch; play requests rely on this flag.
+                // Set even when a waveform load failed silently, because those failures never
+                // reach this catch; play requests and the settings handlers rely on this flag.
                 mInitComplete = true;
             }
             catch (System.Exception myE)
             {
                 System.Windows.Forms.MessageBox.Show(myE.Message);
+                closeButton_Click(sender, e);
+                return;
             }
 
 
@@ -353,11 +356,13 @@ namespace MIMOTestPlan
         private void M9381_ValueChanged(object sender, EventArgs e)
         {
 
-            // Designer setup and the constructor can raise this before Init, when the driver slots
-            // are still null; readGuiControls then fails in its hardware calls.
+            // Designer setup, the constructor and the check boxes can raise this before Init or
+            // after Close, when the driver slots are null, so the hardware is written only once
+            // Init has completed.
             this.setupForNumChannels();
 
-            this.readGuiControls();
+            if (mInitComplete)
+                this.readGuiControls();
         }
 
         /// <summary>
@@ -570,22 +575,24 @@ namespace MIMOTestPlan
             openFileDialog1.Filter = "Signal Studio files (*.wfm)|*.wfm|WAVEFORM files (*.WAVEFORM)|*.WAVEFORM|All files (*.*)|*.*";
             openFileDialog1.FileName = "";
             openFileDialog1.Title = "Select waveform for Channel 1";
-            // The dialog result is ignored; a cancel leaves the last file name, or "" on the first
-            // prompt, and the FileInfo calls below then work on that.
-            openFileDialog1.ShowDialog();
+            // A cancel on any prompt loads nothing, so no channel is left with another's file.
+            if (openFileDialog1.ShowDialog() != DialogResult.OK)
+                return;
             wfFileChan1Box.Text = openFileDialog1.FileName;
 
             if (numChannels > 1)
             {
                 openFileDialog1.Title = "Select waveform for Channel 2";
-                openFileDialog1.ShowDialog();
+                if (openFileDialog1.ShowDialog() != DialogResult.OK)
+                    return;
                 wfFileChan2Box.Text = openFileDialog1.FileName;
             }
 
             if (numChannels > 2)
             {
                 openFileDialog1.Title = "Select waveform for Channel 3";
-                openFileDialog1.ShowDialog();
+                if (openFileDialog1.ShowDialog() != DialogResult.OK)
+                    return;
                 wfFileChan3Box.Text = openFileDialog1.FileName;
             }
 
@@ -593,7 +600,8 @@ namespace MIMOTestPlan
             if (numChannels > 3)
             {
                 openFileDialog1.Title = "Select waveform for Channel 4";
-                openFileDialog1.ShowDialog();
+                if (openFileDialog1.ShowDialog() != DialogResult.OK)
+                    return;
                 wfFileChan4Box.Text = openFileDialog1.FileName;
             }
 
@@ -648,7 +656,8 @@ namespace MIMOTestPlan
                     }
                     // The old "user" arb goes before the upload so the new one takes its name.
                     M9381[i].Modulation.IQ.RemoveArb("user");
-                    loadVsgWaveform(ref M9381[i], directory + @"\", name, "user");
+                    if (!loadVsgWaveform(ref M9381[i], directory + @"\", name, "user"))
+                        return;
                 }
 
                 // Playback restarts only if modulation is on; otherwise the file just stays
@@ -794,8 +803,8 @@ namespace MIMOTestPlan
 
         /// <summary>
         /// Opens the drivers (reference, chassis, optional VSA chassis, one generator per channel),
-        /// routes the PXI trigger bus and sets every generator to a known state. Any fault shows a
-        /// message and returns, so later steps do not run.
+        /// routes the PXI trigger bus and sets every generator to a known state. Any fault is
+        /// thrown to the caller, so later steps do not run.
         /// </summary>
         public void initHardware()
         {
@@ -946,9 +955,10 @@ namespace MIMOTestPlan
                 for (int i = 0; i < numChannels; i++)
                     M9381[i].Modules.Synthesizer.PLLMode = Agilent.AgM938x.Interop.AgM938xSynthesizerPLLModeEnum.AgM938xSynthesizerPLLModePN45;
             }
-            catch (System.Exception myE)
+            catch (System.Exception)
             {
-                System.Windows.Forms.MessageBox.Show(myE.Message);
+                // initButton_Click shows the fault and closes what did open.
+                throw;
             }
 
         }
@@ -1012,9 +1022,9 @@ namespace MIMOTestPlan
         /// <summary>
         /// Uploads one file into vsg under arbReference. .wfm and .SECUREWAVE go to the driver as
         /// they are; .WAVEFORM and .bin are read here with their side files and uploaded as
-        /// doubles. Any other name loads nothing, and errors only show a message box.
+        /// doubles. Any other name loads nothing. Errors show a message box and return false.
         /// </summary>
-        public void loadVsgWaveform(ref Agilent.AgM938x.Interop.IAgM938xEx vsg, string filePath, string fileName, string arbReference)
+        public bool loadVsgWaveform(ref Agilent.AgM938x.Interop.IAgM938xEx vsg, string filePath, string fileName, string arbReference)
         {
 
             try
@@ -1052,7 +1062,7 @@ namespace MIMOTestPlan
 
                         //grab markers
                         string fileNameMarker = fileName.Replace(".WAVEFORM", ".MARKERS");
-                        FileStream markFs = new FileStream(filePath + fileNameMarker, FileMode.Open);
+                        Stream markFs = new MemoryStream(File.ReadAllBytes(filePath + fileNameMarker));
                         BinaryReader markReader = new BinaryReader(markFs);
 
                         // One marker byte per I/Q pair, so 2000 values (1000 pairs) read 1000
@@ -1067,7 +1077,7 @@ namespace MIMOTestPlan
 
                         //grab header data
                         string myN = fileName.Replace(".WAVEFORM", ".HEADER");
-                        FileStream headerFs = new FileStream(filePath + myN, FileMode.Open);
+                        Stream headerFs = new MemoryStream(File.ReadAllBytes(filePath + myN));
                         BinaryReader headerReader = new BinaryReader(headerFs);
 
                         // The .HEADER layout is read by position: 50 bytes skipped, 8-byte
@@ -1173,7 +1183,7 @@ namespace MIMOTestPlan
 
                         //grab markers
                         string fileNameMarker = fileName.Replace(".bin", ".MARKERS");
-                        FileStream markFs = new FileStream(filePath + fileNameMarker, FileMode.Open);
+                        Stream markFs = new MemoryStream(File.ReadAllBytes(filePath + fileNameMarker));
                         BinaryReader markReader = new BinaryReader(markFs);
 
                         byte[] markData = new byte[lenSamples / 2];
@@ -1188,7 +1198,7 @@ namespace MIMOTestPlan
 
                         //grab header data
                         string myN = fileName.Replace(".bin", ".ReadMe");
-                        FileStream headerFs = new FileStream(filePath + myN, FileMode.Open);
+                        Stream headerFs = new MemoryStream(File.ReadAllBytes(filePath + myN));
                         TextReader tr = new StreamReader(headerFs);
 
                         Agilent.AgM938x.Interop.AgM938xMarkerEnum rfMarker;
@@ -1256,10 +1266,12 @@ namespace MIMOTestPlan
                         vsg.Modulation.IQ.UploadArbDoublesWithMarkers(arbReference, ref iqData, ref markData, arbSampleRate, arbRmsValue, arbScale, rfMarker, alcMarker);
                     }
                 }
+                return true;
             }
             catch (System.Exception myE)
             {
                 System.Windows.Forms.MessageBox.Show(myE.Message);
+                return false;
             }
         }
 
@@ -1282,7 +1294,7 @@ namespace MIMOTestPlan
                     {
                         //grab header data
                         string myN = fileName.Replace(".WAVEFORM", ".HEADER");
-                        FileStream headerFs = new FileStream(filePath + myN, FileMode.Open);
+                        Stream headerFs = new MemoryStream(File.ReadAllBytes(filePath + myN));
                         BinaryReader headerReader = new BinaryReader(headerFs);
 
                         for (int i = 0; i < 50; i++)
@@ -1359,9 +1371,8 @@ namespace MIMOTestPlan
                         //grab waveform, time need to be in seconds
                         FileInfo fi = new FileInfo(filePath + fileName);
                         Int64 lenSamples = fi.Length / 2;
-                        // Counts the file length in single values, not I/Q pairs, so this time is
-                        // twice the real length for interleaved data.
-                        double waveformTime = lenSamples / arbSampleRate;
+                        // The file holds two values per I/Q pair, so the pairs give the time.
+                        double waveformTime = lenSamples / 2 / arbSampleRate;
 
                         if (waveformTime < timeToLoad + startTime)
                         {
@@ -1395,8 +1406,10 @@ namespace MIMOTestPlan
 
                         //grab markers
                         string fileNameMarker = fileName.Replace(".WAVEFORM", ".MARKERS");
-                        FileStream markFs = new FileStream(filePath + fileNameMarker, FileMode.Open);
+                        Stream markFs = new MemoryStream(File.ReadAllBytes(filePath + fileNameMarker));
                         BinaryReader markReader = new BinaryReader(markFs);
+                        for (int i = 0; i < startSamples / 2; i++)
+                            markReader.ReadByte();  //skip markers before start time, one per I/Q pair
 
                         byte[] markData = new byte[lenSamples / 2];
                         for (int i = 0; i < lenSamples / 2; i++)
@@ -1412,7 +1425,7 @@ namespace MIMOTestPlan
                     {
                         //grab header data
                         string myN = fileName.Replace(".bin", ".ReadMe");
-                        FileStream headerFs = new FileStream(filePath + myN, FileMode.Open);
+                        Stream headerFs = new MemoryStream(File.ReadAllBytes(filePath + myN));
                         TextReader tr = new StreamReader(headerFs);
 
                         Agilent.AgM938x.Interop.AgM938xMarkerEnum rfMarker;
@@ -1478,7 +1491,7 @@ namespace MIMOTestPlan
                         FileInfo fi = new FileInfo(filePath + fileName);
                         // Each .bin value is an 8-byte double, so the file length is divided by 8.
                         Int64 lenSamples = fi.Length / 8;
-                        double waveformTime = lenSamples / arbSampleRate;
+                        double waveformTime = lenSamples / 2 / arbSampleRate;
 
                         if (waveformTime < timeToLoad + startTime)
                         {
@@ -1510,8 +1523,10 @@ namespace MIMOTestPlan
 
                         //grab markers
                         string fileNameMarker = fileName.Replace(".bin", ".MARKERS");
-                        FileStream markFs = new FileStream(filePath + fileNameMarker, FileMode.Open);
+                        Stream markFs = new MemoryStream(File.ReadAllBytes(filePath + fileNameMarker));
                         BinaryReader markReader = new BinaryReader(markFs);
+                        for (int i = 0; i < startSamples / 2; i++)
+                            markReader.ReadByte();  //skip markers before start time, one per I/Q pair
 
                         byte[] markData = new byte[lenSamples / 2];
 

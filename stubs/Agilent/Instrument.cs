@@ -33,8 +33,15 @@ namespace Agilent.Stubs
             get { return resource; }
         }
 
+        /// <summary>
+        /// Refuses an empty resource name, as a driver that finds no instrument there does.
+        /// </summary>
         public void Initialize(string ResourceName, bool IdQuery, bool Reset, string OptionString)
         {
+            if (string.IsNullOrEmpty(ResourceName))
+            {
+                throw new ArgumentException(model + ": no instrument at resource \"\"");
+            }
             resource = ResourceName;
             initialized = true;
             Print("session opened (id query {0}, reset {1}, options \"{2}\")", IdQuery, Reset, OptionString);

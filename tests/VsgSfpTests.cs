@@ -50,6 +50,10 @@ namespace Tests
                 Assert.False(Ui.Find<Button>(form, "closeButton").Enabled);
                 Assert.False(Ui.Find<Button>(form, "monitorButton").Enabled);
                 Assert.False(Ui.Find<Button>(form, "loadWaveformButton").Enabled);
+
+                // A waveform chosen before Init is only kept; no driver is open yet.
+                Assert.Empty(Ui.Answer(() => Ui.Find<RadioButton>(form, "wf2RadioButton").Checked = true));
+                Assert.Equal("WF2", form.mWaveformHandle);
             }
         }
 
@@ -76,6 +80,26 @@ namespace Tests
                 Assert.True(form.mInitComplete);
                 Assert.True(Ui.Find<Button>(form, "monitorButton").Enabled);
                 Assert.True(Ui.Find<Button>(form, "loadWaveformButton").Enabled);
+            }
+        }
+
+        [Fact]
+        public void Init_WhenADriverRefuses_ShowsWhyAndClosesWhatOpened()
+        {
+            using (Form1 form = Start())
+            {
+                Ui.Find<TextBox>(form, "vsg2ResourceStringBox").Text = "";
+                Ui.Find<CheckBox>(form, "simulateBox").Checked = true;
+
+                Assert.Equal(new[] { "M9381A: no instrument at resource \"\"" }, Ui.Answer(() => Ui.Find<Button>(form, "initButton").PerformClick()));
+
+                Assert.False(form.mInitComplete);
+                Assert.Null(form.M9300);
+                Assert.Null(form.M9381chan1);
+                Assert.True(Ui.Find<Button>(form, "initButton").Enabled);
+                Assert.False(Ui.Find<Button>(form, "closeButton").Enabled);
+                Assert.False(Ui.Find<Button>(form, "loadWaveformButton").Enabled);
+                Assert.False(Box(form, "FreqMHzControl").Enabled);
             }
         }
 
@@ -184,6 +208,24 @@ namespace Tests
         }
 
         [Fact]
+        public void LoadWaveform_MissingSideFile_ShowsItAndKeepsUserLocked()
+        {
+            WaveformFolder folder = new WaveformFolder();
+            string waveform = folder.Waveform("one", new short[] { 1, 2, 3, 4 }, 1E8, 1, 1, 0.5, 50f);
+            string bin = folder.Bin("two", new[] { 0.5, -0.5 }, 2E7, 6, 3, 2);
+            System.IO.File.Delete(folder.FilePath("two", ".MARKERS"));
+            using (Form1 form = Init())
+            {
+                string message = Ui.Answer(() => Ui.Find<Button>(form, "loadWaveformButton").PerformClick(), waveform, bin).Single();
+
+                Assert.Contains("two.MARKERS", message);
+                Assert.False(Generators(form)[1].Arbs.ContainsKey("user"));
+                Assert.Equal("Initialization Complete", Ui.Find<StatusStrip>(form, "statusStrip1").Items["testStatusLabel"].Text);
+                Assert.False(Ui.Find<RadioButton>(form, "wf10RadioButton").Enabled);
+            }
+        }
+
+        [Fact]
         public void LoadShortVsgWaveform_UploadsTheSliceAndRefusesSignalStudioAndTooLong()
         {
             WaveformFolder folder = new WaveformFolder();
@@ -200,7 +242,9 @@ namespace Tests
                 }));
 
                 Assert.Equal(new[] { 0.25, -0.25 }, Generators(form)[0].Arbs["cutShort"].Data);
+                Assert.Equal(new byte[] { 2 }, Generators(form)[0].Arbs["cutShort"].Markers);
                 Assert.Equal(new[] { 0.1, 0.2 }, Generators(form)[0].Arbs["cutbinShort"].Data);
+                Assert.Equal(new byte[] { 2 }, Generators(form)[0].Arbs["cutbinShort"].Markers);
                 Assert.False(Generators(form)[0].Arbs.ContainsKey("lateShort"));
             }
         }

@@ -72,8 +72,9 @@ namespace VSG_SFP
         #region User Interface Methods
         /// <summary>
         /// Reads the resource strings and simulate flag from the GUI, opens the hardware, applies
-        /// settings, uploads all waveforms and, if modulation is on, starts playback. The GUI is
-        /// switched to the connected state after the try block, whether or not it threw.
+        /// settings, uploads all waveforms and, if modulation is on, starts playback. If any of it
+        /// throws, the fault is shown and the GUI is put back as Close does; otherwise it is
+        /// switched to the connected state after the try block.
         /// </summary>
         private void initButton_Click(object sender, EventArgs e)
         {
@@ -106,6 +107,8 @@ namespace VSG_SFP
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                closeButton_Click(sender, e);
+                return;
             }
 
 
@@ -159,8 +162,10 @@ namespace VSG_SFP
 
         private void M9381_ValueChanged(object sender, EventArgs e)
         {
-            //Update parameters whenever user makes a change
-            readGuiControls();
+            //Update parameters whenever user makes a change; before Init and after Close there is
+            //no driver to update
+            if (mInitComplete)
+                readGuiControls();
         }
 
         #endregion
@@ -278,12 +283,15 @@ namespace VSG_SFP
             openFileDialog1.Filter = "Signal Studio files (*.wfm)|*.wfm|" + "WAVEFORM files (*.WAVEFORM)|*.WAVEFORM|" + "All files (*.*)|*.*";
             openFileDialog1.FileName = "";
             openFileDialog1.Title = "Select waveform for Channel 1";
-            openFileDialog1.ShowDialog();
+            // A cancel on either prompt loads nothing, so channel 2 never gets channel 1's file.
+            if (openFileDialog1.ShowDialog() != DialogResult.OK)
+                return;
 
             wfFileChan1Box.Text = openFileDialog1.FileName;
 
             openFileDialog1.Title = "Select waveform for Channel 2";
-            openFileDialog1.ShowDialog();
+            if (openFileDialog1.ShowDialog() != DialogResult.OK)
+                return;
 
             wfFileChan2Box.Text = openFileDialog1.FileName;
 
@@ -298,8 +306,10 @@ namespace VSG_SFP
 
                 M9381chan1.Modulation.IQ.RemoveArb("user");
                 M9381chan2.Modulation.IQ.RemoveArb("user");
-                loadVsgWaveform(ref M9381chan1, fileInfo1.DirectoryName + "\\", fileInfo1.Name, "user");
-                loadVsgWaveform(ref M9381chan2, fileInfo2.DirectoryName + "\\", fileInfo2.Name, "user");
+                if (!loadVsgWaveform(ref M9381chan1, fileInfo1.DirectoryName + "\\", fileInfo1.Name, "user"))
+                    return;
+                if (!loadVsgWaveform(ref M9381chan2, fileInfo2.DirectoryName + "\\", fileInfo2.Name, "user"))
+                    return;
 
                 if (ModEnableControl.Checked) playWaveform();
 
@@ -370,8 +380,8 @@ namespace VSG_SFP
         /// <summary>
         /// Opens the reference, chassis and both generators, in that order. On each open the
         /// instrument is identified and reset. The simulate flag chosen in the GUI goes into every
-        /// options string. Any failure is shown in a message box rather than thrown, so the caller
-        /// continues even when a driver did not open.
+        /// options string. Any failure is thrown to the caller, which shows it and closes what did
+        /// open.
         /// </summary>
         public void initHardware()
         {
@@ -469,9 +479,10 @@ namespace VSG_SFP
                 M9381chan2.Modules.Synthesizer.PLLMode = AgM938xSynthesizerPLLModeEnum.AgM938xSynthesizerPLLModeFullSynchronization;
 
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                MessageBox.Show(ex.Message);
+                // initButton_Click shows the fault and closes what did open.
+                throw;
             }
         }
 
@@ -525,9 +536,10 @@ namespace VSG_SFP
         /// Uploads one file to vsg under arbReference. The type is chosen by extension: .wfm and
         /// .SECUREWAVE go straight to the driver. .WAVEFORM and .bin are parsed here, along with
         /// their .MARKERS file and header file, which must exist beside them with the same base
-        /// name. Files with other extensions are silently ignored. Errors are shown, not thrown.
+        /// name. Files with other extensions are silently ignored. Errors are shown, not thrown,
+        /// and give false.
         /// </summary>
-        public void loadVsgWaveform(ref IAgM938xEx vsg, string filePath, string fileName, string arbReference)
+        public bool loadVsgWaveform(ref IAgM938xEx vsg, string filePath, string fileName, string arbReference)
         {
             try
             {
@@ -560,7 +572,7 @@ namespace VSG_SFP
 
                     //Get marker data
                     string markerFileName = fileName.Replace(".WAVEFORM", ".MARKERS");
-                    System.IO.FileStream markerStream = new System.IO.FileStream(filePath + markerFileName, System.IO.FileMode.Open);
+                    System.IO.Stream markerStream = new System.IO.MemoryStream(System.IO.File.ReadAllBytes(filePath + markerFileName));
                     System.IO.BinaryReader markerData = new System.IO.BinaryReader(markerStream);
                     // There is one marker byte per IQ pair, so the marker array is half the value
                     // count. With n = 2000, 1000 marker bytes are read.
@@ -578,7 +590,7 @@ namespace VSG_SFP
                     //Signal Studio now saves the header information in a binary format.
 
                     string headerFileName = fileName.Replace(".WAVEFORM", ".HEADER");
-                    System.IO.FileStream headerStream = new System.IO.FileStream(filePath + headerFileName, System.IO.FileMode.Open);
+                    System.IO.Stream headerStream = new System.IO.MemoryStream(System.IO.File.ReadAllBytes(filePath + headerFileName));
                     System.IO.BinaryReader headerData = new System.IO.BinaryReader(headerStream);
                     //skip leading header bytes
                     for (int i = 0; i < 50; i++)
@@ -679,7 +691,7 @@ namespace VSG_SFP
 
                     //Get marker data
                     string markerFileName = fileName.Replace(".bin", ".MARKERS");
-                    System.IO.FileStream markerStream = new System.IO.FileStream(filePath + markerFileName, System.IO.FileMode.Open);
+                    System.IO.Stream markerStream = new System.IO.MemoryStream(System.IO.File.ReadAllBytes(filePath + markerFileName));
                     System.IO.BinaryReader markerData = new System.IO.BinaryReader(markerStream);
                     byte[] marker = new byte[n / 2];
                     for (int i = 0; i < n / 2; i++)
@@ -692,7 +704,7 @@ namespace VSG_SFP
                     //Get header data which is txt format
                     //Go to Testing /DownLoad ARB tab and get params from ReadMe file
                     string headerFileName = fileName.Replace(".bin", ".ReadMe");
-                    System.IO.FileStream headerStream = new System.IO.FileStream(filePath + headerFileName, System.IO.FileMode.Open);
+                    System.IO.Stream headerStream = new System.IO.MemoryStream(System.IO.File.ReadAllBytes(filePath + headerFileName));
                     System.IO.TextReader headerData = new System.IO.StreamReader(headerStream);
                     // The ReadMe lines must come in this order: sample rate, RMS, pulse marker,
                     // ALC hold marker. Each prefix is stripped before the number is parsed, and a
@@ -750,10 +762,12 @@ namespace VSG_SFP
                     // behind. That is the initial 0.5 or a value from an earlier .WAVEFORM header.
                     vsg.Modulation.IQ.UploadArbDoublesWithMarkers(arbReference, ref iq, ref marker, arbSampleRate, arbRmsValue, arbScale, pulseMarkerSetting, alcMarkerSetting);
                 }
+                return true;
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                return false;
             }
         }
 
@@ -777,7 +791,7 @@ namespace VSG_SFP
                 {
                     //Get header data, which is in binary format
                     string headerFileName = fileName.Replace(".WAVEFORM", ".HEADER");
-                    System.IO.FileStream headerStream = new System.IO.FileStream(filePath + headerFileName, System.IO.FileMode.Open);
+                    System.IO.Stream headerStream = new System.IO.MemoryStream(System.IO.File.ReadAllBytes(filePath + headerFileName));
                     System.IO.BinaryReader headerData = new System.IO.BinaryReader(headerStream);
 
                     //skip leading header bytes
@@ -852,9 +866,9 @@ namespace VSG_SFP
 
                     //beginning of waveform stuff
                     System.IO.FileInfo fileInfo = new System.IO.FileInfo(filePath + fileName);
-                    long n = fileInfo.Length / 2;     //length in samples
-                    // The length check divides the whole value count by the sample rate.
-                    double wfLength = (double)n / (double)arbSampleRate;    //length in s
+                    long n = fileInfo.Length / 2;     //length in values, two per sample
+                    // The length check divides the sample count, half the values, by the rate.
+                    double wfLength = (double)(n / 2) / (double)arbSampleRate;    //length in s
 
                     if (wfLength < (timeToLoad + startTime)) //error checking regarding time
                     {
@@ -885,8 +899,10 @@ namespace VSG_SFP
 
                     //Get marker data, which is in int8 format
                     string markerFileName = fileName.Replace(".WAVEFORM", ".MARKERS");
-                    System.IO.FileStream markerStream = new System.IO.FileStream(filePath + markerFileName, System.IO.FileMode.Open);
+                    System.IO.Stream markerStream = new System.IO.MemoryStream(System.IO.File.ReadAllBytes(filePath + markerFileName));
                     System.IO.BinaryReader markerData = new System.IO.BinaryReader(markerStream);
+                    for (int i = 0; i < startPoint / 2; i++) //skip markers before the start, one per sample
+                        markerData.ReadByte();
                     byte[] marker = new byte[n / 2];
                     for (int i = 0; i < n / 2; i++)
                     {
@@ -903,7 +919,7 @@ namespace VSG_SFP
                     //Get header data which is txt format
                     //Go to Testing /DownLoad ARB tab and get params from ReadMe file
                     string headerFileName = fileName.Replace(".bin", ".ReadMe");
-                    System.IO.FileStream headerStream = new System.IO.FileStream(filePath + headerFileName, System.IO.FileMode.Open);
+                    System.IO.Stream headerStream = new System.IO.MemoryStream(System.IO.File.ReadAllBytes(filePath + headerFileName));
                     System.IO.TextReader headerData = new System.IO.StreamReader(headerStream);
                     string tmpStr = headerData.ReadLine();
                     arbSampleRate = Convert.ToDouble(tmpStr.Replace("Sample Rate (Hz):", "").TrimStart(" ".ToCharArray()));
@@ -955,7 +971,7 @@ namespace VSG_SFP
 
                     System.IO.FileInfo fileInfo = new System.IO.FileInfo(filePath + fileName);
                     long n = fileInfo.Length / 8;
-                    double wfLength = (double)n / (double)arbSampleRate;
+                    double wfLength = (double)(n / 2) / (double)arbSampleRate;
                     if (wfLength < (timeToLoad + startTime)) //error checking regarding time
                     {
                         ex = new Exception("Waveform shorter than requested time");
@@ -980,8 +996,10 @@ namespace VSG_SFP
 
                     //Get marker data, which is in int8 format
                     string markerFileName = fileName.Replace(".bin", ".MARKERS");
-                    System.IO.FileStream markerStream = new System.IO.FileStream(filePath + markerFileName, System.IO.FileMode.Open);
+                    System.IO.Stream markerStream = new System.IO.MemoryStream(System.IO.File.ReadAllBytes(filePath + markerFileName));
                     System.IO.BinaryReader markerData = new System.IO.BinaryReader(markerStream);
+                    for (int i = 0; i < startPoint / 2; i++) //skip markers before the start, one per sample
+                        markerData.ReadByte();
                     byte[] marker = new byte[n / 2];
                     for (int i = 0; i < n / 2; i++)
                     {
@@ -1064,7 +1082,7 @@ namespace VSG_SFP
             if ((mWaveformHandle != "user") && (mWaveformHandle != "WF9"))
             {
                 Freq2MHzControl.Value = FreqMHzControl.Value;
-                readGuiControls();
+                if (mInitComplete) readGuiControls();
             }
 
             if (mWaveformHandle == "WF9")
@@ -1072,10 +1090,11 @@ namespace VSG_SFP
                 // For 80+80, channel 2 sits 300 MHz above channel 1. With channel 1 at 5200 MHz,
                 // channel 2 is set to 5500 MHz.
                 Freq2MHzControl.Value = FreqMHzControl.Value + new decimal(300);
-                readGuiControls();
+                if (mInitComplete) readGuiControls();
             }
 
-            if (ModEnableControl.Checked) playWaveform();
+            // Before Init and after Close the choice is only kept; Init plays it.
+            if (mInitComplete && ModEnableControl.Checked) playWaveform();
 
         }
 

@@ -8,6 +8,11 @@ namespace Agilent.Autobot.Lib
     /// </summary>
     public class ResourceManager
     {
+        /// <summary>
+        /// VISA writes up to 256 characters into a text buffer it is given.
+        /// </summary>
+        private const int VISA_BUFFER_LENGTH = 256;
+
         protected int visa_rm;
         protected bool is_open = false;
 
@@ -51,8 +56,7 @@ namespace Agilent.Autobot.Lib
             int visa_retcnt = 0;
             int visaret;
             
-            // VISA writes up to 256 characters into the buffer it is given.
-            StringBuilder desc = new StringBuilder(256);
+            StringBuilder desc = new StringBuilder(VISA_BUFFER_LENGTH);
 
             // find resources will throw errors if (1) VISA library is not present on the system or
             // (2) it is present but does not yet support TCP/IP LAN connections
@@ -101,8 +105,8 @@ namespace Agilent.Autobot.Lib
 
             int resource = 0;
             short manufacturerId, modelCode, chassisNumber, slotNumber;
-            StringBuilder manufacturerName = new StringBuilder(256);
-            StringBuilder modelName = new StringBuilder(256);
+            StringBuilder manufacturerName = new StringBuilder(VISA_BUFFER_LENGTH);
+            StringBuilder modelName = new StringBuilder(VISA_BUFFER_LENGTH);
 
             // create the resource
             handleVisaReturnValue(AgVisa32.viOpen(visa_rm, device_address, AgVisa32.VI_NULL, 2000, out resource));

@@ -156,14 +156,7 @@ namespace Tests
 
                 Assert.Equal(new[] { "M9381A: no instrument at resource \"\"" }, Ui.Answer(() => Init(form)));
 
-                Assert.False(form.mInitComplete);
-                Assert.Null(form.M9300);
-                Assert.Null(form.M9381[0]);
-                Assert.True(Ui.Find<Button>(form, "initButton").Enabled);
-                Assert.False(Ui.Find<Button>(form, "closeButton").Enabled);
-                Assert.False(Ui.Find<GroupBox>(form, "groupBox1").Enabled);
-                Assert.False(Ui.Find<Button>(form, "loadWaveformButton").Enabled);
-                Assert.True(Box(form, "numChannelsControl").Enabled);
+                AssertClosed(form);
 
                 vsg2.Text = "M9381Chan2";
                 Init(form);
@@ -430,15 +423,24 @@ namespace Tests
                 Ui.Find<Button>(form, "closeButton").PerformClick();
 
                 Assert.All(drivers, d => Assert.False(d.Initialized));
-                Assert.Null(form.M9381[0]);
-                Assert.Null(form.M9300);
-                Assert.False(form.mInitComplete);
-                Assert.True(Ui.Find<Button>(form, "initButton").Enabled);
-                Assert.False(Ui.Find<Button>(form, "closeButton").Enabled);
-                Assert.False(Ui.Find<GroupBox>(form, "groupBox1").Enabled);
-                Assert.False(Box(form, "FreqMHzControl").Enabled);
-                Assert.True(Box(form, "numChannelsControl").Enabled);
+                AssertClosed(form);
             }
+        }
+
+        /// <summary>
+        /// The state Close leaves, and a failed Init with it: drivers dropped, Init offered again.
+        /// </summary>
+        private static void AssertClosed(Form1 form)
+        {
+            Assert.Null(form.M9381[0]);
+            Assert.Null(form.M9300);
+            Assert.False(form.mInitComplete);
+            Assert.True(Ui.Find<Button>(form, "initButton").Enabled);
+            Assert.False(Ui.Find<Button>(form, "closeButton").Enabled);
+            Assert.False(Ui.Find<GroupBox>(form, "groupBox1").Enabled);
+            Assert.False(Ui.Find<Button>(form, "loadWaveformButton").Enabled);
+            Assert.False(Box(form, "FreqMHzControl").Enabled);
+            Assert.True(Box(form, "numChannelsControl").Enabled);
         }
 
         [Fact]

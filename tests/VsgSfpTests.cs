@@ -93,13 +93,7 @@ namespace Tests
 
                 Assert.Equal(new[] { "M9381A: no instrument at resource \"\"" }, Ui.Answer(() => Ui.Find<Button>(form, "initButton").PerformClick()));
 
-                Assert.False(form.mInitComplete);
-                Assert.Null(form.M9300);
-                Assert.Null(form.M9381chan1);
-                Assert.True(Ui.Find<Button>(form, "initButton").Enabled);
-                Assert.False(Ui.Find<Button>(form, "closeButton").Enabled);
-                Assert.False(Ui.Find<Button>(form, "loadWaveformButton").Enabled);
-                Assert.False(Box(form, "FreqMHzControl").Enabled);
+                AssertClosed(form);
             }
         }
 
@@ -293,13 +287,23 @@ namespace Tests
                 Ui.Find<Button>(form, "closeButton").PerformClick();
 
                 Assert.All(drivers, d => Assert.False(d.Initialized));
-                Assert.Null(form.M9381chan1);
-                Assert.False(form.mInitComplete);
-                Assert.True(Ui.Find<Button>(form, "initButton").Enabled);
-                Assert.False(Ui.Find<Button>(form, "monitorButton").Enabled);
-                Assert.False(Ui.Find<Button>(form, "loadWaveformButton").Enabled);
-                Assert.False(Box(form, "FreqMHzControl").Enabled);
+                AssertClosed(form);
             }
+        }
+
+        /// <summary>
+        /// The state Close leaves, and a failed Init with it: drivers dropped, Init offered again.
+        /// </summary>
+        private static void AssertClosed(Form1 form)
+        {
+            Assert.Null(form.M9381chan1);
+            Assert.Null(form.M9300);
+            Assert.False(form.mInitComplete);
+            Assert.True(Ui.Find<Button>(form, "initButton").Enabled);
+            Assert.False(Ui.Find<Button>(form, "closeButton").Enabled);
+            Assert.False(Ui.Find<Button>(form, "monitorButton").Enabled);
+            Assert.False(Ui.Find<Button>(form, "loadWaveformButton").Enabled);
+            Assert.False(Box(form, "FreqMHzControl").Enabled);
         }
 
         [Fact]

@@ -428,44 +428,44 @@ namespace MIMOTestPlan
             {
                 // The 1 GHz start value is used only if i falls outside 0 to 3, which numChannels
                 // never allows.
-                double busyFreq = 1000000000.0;
+                double freq = 1000000000.0;
 
                 switch (i)
                 {
                     case 0:
                         // The boxes are in MHz and the driver takes Hz, so 5200 MHz becomes 5.2e9.
-                        busyFreq = (double)FreqMHzControl.Value * 1000000.0;
+                        freq = (double)FreqMHzControl.Value * 1000000.0;
                         break;
                     case 1:
-                        busyFreq = (double)Freq2MHzControl.Value * 1000000.0;
+                        freq = (double)Freq2MHzControl.Value * 1000000.0;
                         break;
                     case 2:
-                        busyFreq = (double)Freq3MHzControl.Value * 1000000.0;
+                        freq = (double)Freq3MHzControl.Value * 1000000.0;
                         break;
                     case 3:
-                        busyFreq = (double)Freq4MHzControl.Value * 1000000.0;
+                        freq = (double)Freq4MHzControl.Value * 1000000.0;
                         break;
                 }
-                M9381[i].RF.Frequency = busyFreq;
+                M9381[i].RF.Frequency = freq;
 
-                double busyLevel = -99;
+                double level = -99;
 
                 switch (i)
                 {
                     case 0:
-                        busyLevel = (double)Amp_dBmControl.Value;
+                        level = (double)Amp_dBmControl.Value;
                         break;
                     case 1:
-                        busyLevel = (double)AmpCh2_dBmControl.Value;
+                        level = (double)AmpCh2_dBmControl.Value;
                         break;
                     case 2:
-                        busyLevel = (double)AmpCh3_dBmControl.Value;
+                        level = (double)AmpCh3_dBmControl.Value;
                         break;
                     case 3:
-                        busyLevel = (double)AmpCh4_dBmControl.Value;
+                        level = (double)AmpCh4_dBmControl.Value;
                         break;
                 }
-                M9381[i].RF.Level = busyLevel;
+                M9381[i].RF.Level = level;
                 M9381[i].RF.OutputEnabled = RfEnableControl.Checked;
                 M9381[i].Modulation.Enabled = ModEnableControl.Checked;
                 // Nothing reaches the hardware until Apply, so frequency, level and enable states
@@ -1076,8 +1076,8 @@ namespace MIMOTestPlan
                         markFs.Close();
 
                         //grab header data
-                        string myN = fileName.Replace(".WAVEFORM", ".HEADER");
-                        Stream headerFs = new MemoryStream(File.ReadAllBytes(filePath + myN));
+                        string fileNameHeader = fileName.Replace(".WAVEFORM", ".HEADER");
+                        Stream headerFs = new MemoryStream(File.ReadAllBytes(filePath + fileNameHeader));
                         BinaryReader headerReader = new BinaryReader(headerFs);
 
                         // The .HEADER layout is read by position: 50 bytes skipped, 8-byte
@@ -1197,8 +1197,8 @@ namespace MIMOTestPlan
                         markFs.Close();
 
                         //grab header data
-                        string myN = fileName.Replace(".bin", ".ReadMe");
-                        Stream headerFs = new MemoryStream(File.ReadAllBytes(filePath + myN));
+                        string fileNameHeader = fileName.Replace(".bin", ".ReadMe");
+                        Stream headerFs = new MemoryStream(File.ReadAllBytes(filePath + fileNameHeader));
                         TextReader tr = new StreamReader(headerFs);
 
                         Agilent.AgM938x.Interop.AgM938xMarkerEnum rfMarker;
@@ -1293,8 +1293,8 @@ namespace MIMOTestPlan
                     if (fileName.Contains(".WAVEFORM"))
                     {
                         //grab header data
-                        string myN = fileName.Replace(".WAVEFORM", ".HEADER");
-                        Stream headerFs = new MemoryStream(File.ReadAllBytes(filePath + myN));
+                        string fileNameHeader = fileName.Replace(".WAVEFORM", ".HEADER");
+                        Stream headerFs = new MemoryStream(File.ReadAllBytes(filePath + fileNameHeader));
                         BinaryReader headerReader = new BinaryReader(headerFs);
 
                         for (int i = 0; i < 50; i++)
@@ -1424,8 +1424,8 @@ namespace MIMOTestPlan
                     else if (fileName.Contains(".bin"))
                     {
                         //grab header data
-                        string myN = fileName.Replace(".bin", ".ReadMe");
-                        Stream headerFs = new MemoryStream(File.ReadAllBytes(filePath + myN));
+                        string fileNameHeader = fileName.Replace(".bin", ".ReadMe");
+                        Stream headerFs = new MemoryStream(File.ReadAllBytes(filePath + fileNameHeader));
                         TextReader tr = new StreamReader(headerFs);
 
                         Agilent.AgM938x.Interop.AgM938xMarkerEnum rfMarker;

@@ -1046,10 +1046,9 @@ namespace MIMOTestPlan
                         BinaryReader reader = new BinaryReader(fs);
 
                         double[] iqData = new double[lenSamples];
-                        byte[] sampleBytes = new byte[2];
                         for (int i = 0; i < lenSamples; i++)
                         {
-                            sampleBytes = reader.ReadBytes(2); //big endian
+                            byte[] sampleBytes = reader.ReadBytes(2); //big endian
                             // The file is big-endian and BitConverter here reads little-endian, so
                             // the two bytes are swapped before the conversion.
                             Array.Reverse(sampleBytes);
@@ -1087,8 +1086,7 @@ namespace MIMOTestPlan
                         for (int i = 0; i < 50; i++)
                             headerReader.ReadByte();  //skip first 50 bytes
 
-                        byte[] headerData = new byte[8];
-                        headerData = headerReader.ReadBytes(8); //read 8 bytes sample rate
+                        byte[] headerData = headerReader.ReadBytes(8); //read 8 bytes sample rate
                         Array.Reverse(headerData);
                         arbSampleRate = BitConverter.ToDouble(headerData, 0);
 
@@ -1150,8 +1148,7 @@ namespace MIMOTestPlan
                         // gives infinity.
                         arbRmsValue = -20 * Math.Log10(BitConverter.ToDouble(headerData, 0));  //convert RMS to power in dB
 
-                        byte[] floatArray = new byte[4];
-                        floatArray = headerReader.ReadBytes(4);
+                        byte[] floatArray = headerReader.ReadBytes(4);
                         Array.Reverse(floatArray);
                         // The header holds the scale in percent, so 50 becomes 0.5.
                         arbScale = BitConverter.ToSingle(floatArray, 0) / 100f;
@@ -1285,8 +1282,7 @@ namespace MIMOTestPlan
             {
                 if (fileName.Contains(".wfm") || fileName.Contains(".SECUREWAVE"))
                 {
-                    System.Exception e = new System.Exception("Can not load short version of Signal Studio Waveform");
-                    throw e;
+                    throw new System.Exception("Can not load short version of Signal Studio Waveform");
                 }
                 else
                 {
@@ -1300,8 +1296,7 @@ namespace MIMOTestPlan
                         for (int i = 0; i < 50; i++)
                             headerReader.ReadByte();  //skip first 50 bytes
 
-                        byte[] headerData = new byte[8];
-                        headerData = headerReader.ReadBytes(8); //read 8 bytes sample rate
+                        byte[] headerData = headerReader.ReadBytes(8); //read 8 bytes sample rate
                         Array.Reverse(headerData);
                         arbSampleRate = BitConverter.ToDouble(headerData, 0);
 
@@ -1360,8 +1355,7 @@ namespace MIMOTestPlan
                         Array.Reverse(headerData);
                         arbRmsValue = -20 * Math.Log10(BitConverter.ToDouble(headerData, 0));  //convert RMS to power in dB
 
-                        byte[] floatArray = new byte[4];
-                        floatArray = headerReader.ReadBytes(4);
+                        byte[] floatArray = headerReader.ReadBytes(4);
                         Array.Reverse(floatArray);
                         arbScale = BitConverter.ToSingle(floatArray, 0) / 100f;
 
@@ -1376,8 +1370,7 @@ namespace MIMOTestPlan
 
                         if (waveformTime < timeToLoad + startTime)
                         {
-                            System.Exception e = new System.Exception("Waveform shorter than requested time");
-                            throw e;
+                            throw new System.Exception("Waveform shorter than requested time");
                         }
 
                         // Times twice the rate turns seconds into interleaved values. Example: 1
@@ -1393,10 +1386,9 @@ namespace MIMOTestPlan
                         for (int i = 0; i < startSamples; i++)
                             reader.ReadBytes(2);  //skip samples before start time
 
-                        byte[] sampleBytes = new byte[2];
                         for (int i = 0; i < lenSamples; i++)
                         {
-                            sampleBytes = reader.ReadBytes(2); //big endian
+                            byte[] sampleBytes = reader.ReadBytes(2); //big endian
                             Array.Reverse(sampleBytes);
                             iqData[i] = BitConverter.ToInt16(sampleBytes, 0) / 32768.0;  //normalize for upcoming upload bewteen -1 and 1
                         }
@@ -1495,8 +1487,7 @@ namespace MIMOTestPlan
 
                         if (waveformTime < timeToLoad + startTime)
                         {
-                            System.Exception e = new System.Exception("Waveform shorter than requested time");
-                            throw e;
+                            throw new System.Exception("Waveform shorter than requested time");
                         }
 
                         // Same unit as the .WAVEFORM path: seconds times twice the sample rate

@@ -816,9 +816,9 @@ namespace MIMOTestPlan
             bool idquery = true;
             bool reset = true;
             // Simulate is passed to every driver, so with the box checked no hardware is touched.
-            string initDevOptions = string.Format("QueryInstrStatus=true, Simulate={0}, M9381Setup= Model=, Trace=false", this.simulateHardware ? "true" : "false");
-            string initActOptions = string.Format("QueryInstrStatus=true, Simulate={0}, M9300Setup= Model=, Trace=false", this.simulateHardware ? "true" : "false");
-            string initSwhOptions = string.Format("QueryInstrStatus=true, Simulate={0}, M9018Setup= Model=, Trace=false", this.simulateHardware ? "true" : "false");
+            string initVsgOptions = string.Format("QueryInstrStatus=true, Simulate={0}, M9381Setup= Model=, Trace=false", this.simulateHardware ? "true" : "false");
+            string initReferenceOptions = string.Format("QueryInstrStatus=true, Simulate={0}, M9300Setup= Model=, Trace=false", this.simulateHardware ? "true" : "false");
+            string initChassisOptions = string.Format("QueryInstrStatus=true, Simulate={0}, M9018Setup= Model=, Trace=false", this.simulateHardware ? "true" : "false");
             // Read once here; closePxiHardware uses the M9018vsa field, not this flag, to decide
             // what to close.
             mVSAChassisEnabled = vsaChassisEnableCheckBox.Checked;
@@ -835,7 +835,7 @@ namespace MIMOTestPlan
 
                 // The reference module comes up before the generators, as the generators rely on
                 // its clock and trigger.
-                this.M9300.Initialize(this.M9300resource, idquery, reset, initActOptions);
+                this.M9300.Initialize(this.M9300resource, idquery, reset, initReferenceOptions);
                 // Drains the error queue after the reset; it loops until the driver reports 0, so
                 // a driver that never does keeps this loop running.
                 do
@@ -848,14 +848,14 @@ namespace MIMOTestPlan
 
 
                 // Both chassis open without a reset, so other routing they hold is left in place.
-                this.M9018.Initialize(this.M9018resource, idquery, false, initSwhOptions);
+                this.M9018.Initialize(this.M9018resource, idquery, false, initChassisOptions);
                 if (mVSAChassisEnabled == true)
-                    this.M9018vsa.Initialize(this.M9018vsaResource, idquery, false, initSwhOptions);
+                    this.M9018vsa.Initialize(this.M9018vsaResource, idquery, false, initChassisOptions);
 
 
                 for (int i = 0; i < numChannels; i++)
                 {
-                    this.M9381[i].Initialize(this.M9381resource[i], idquery, reset, initDevOptions);
+                    this.M9381[i].Initialize(this.M9381resource[i], idquery, reset, initVsgOptions);
                     do
                     {
                         M9381[i].Utility.ErrorQuery(ref syserr, ref errMsg);

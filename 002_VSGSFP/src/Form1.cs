@@ -342,12 +342,12 @@ namespace VSG_SFP
 
 
                // Run power search and set ALC to the proper level
-                double pwer = 0;
+                double power = 0;
                 double evm = 0;
-                // Both searches write into the same two locals, so after this pair pwer and evm
+                // Both searches write into the same two locals, so after this pair power and evm
                 // hold channel 2's result. Neither value is read here.
-                M9381chan1.Calibration.PowerSearch.DoPowerSearch(ref pwer, ref evm);
-                M9381chan2.Calibration.PowerSearch.DoPowerSearch(ref pwer, ref evm);
+                M9381chan1.Calibration.PowerSearch.DoPowerSearch(ref power, ref evm);
+                M9381chan2.Calibration.PowerSearch.DoPowerSearch(ref power, ref evm);
 
 
                 //Off and on again so ALC gets set
@@ -390,13 +390,13 @@ namespace VSG_SFP
             bool idQuery = true;
             bool reset = true;
 
-            string optionsString = string.Format("QueryInstrStatus=true, Simulate={0}, M9381Setup= Model=, Trace=false",
+            string vsgOptionsString = string.Format("QueryInstrStatus=true, Simulate={0}, M9381Setup= Model=, Trace=false",
                     simulateHardware ? "true" : "false");
 
-            string optionsString2 = string.Format("QueryInstrStatus=true, Simulate={0}, M9300Setup= Model=, Trace=false",
+            string referenceOptionsString = string.Format("QueryInstrStatus=true, Simulate={0}, M9300Setup= Model=, Trace=false",
                     simulateHardware ? "true" : "false");
 
-            string optionsString3 = string.Format("QueryInstrStatus=true, Simulate={0}, M9018Setup= Model=, Trace=false",
+            string chassisOptionsString = string.Format("QueryInstrStatus=true, Simulate={0}, M9018Setup= Model=, Trace=false",
                     simulateHardware ? "true" : "false");
 
             try
@@ -409,7 +409,7 @@ namespace VSG_SFP
                 
                 // The reference is opened first, before the generators that depend on it for a
                 // shared timebase and start trigger.
-                M9300.Initialize(M9300resource, idQuery, reset, optionsString2);
+                M9300.Initialize(M9300resource, idQuery, reset, referenceOptionsString);
                 // This drains the reference's error queue, printing each entry, until it reports
                 // code 0. The loop only ends once the queue is empty.
                 do
@@ -419,9 +419,9 @@ namespace VSG_SFP
                         Console.WriteLine(errStr);
                 } while (err != 0);
 
-                M9018.Initialize(M9018resource, idQuery, reset, optionsString3);
+                M9018.Initialize(M9018resource, idQuery, reset, chassisOptionsString);
                 
-                M9381chan1.Initialize(M9381Chan1resource, idQuery, reset, optionsString);
+                M9381chan1.Initialize(M9381Chan1resource, idQuery, reset, vsgOptionsString);
                 
                 do
                 {
@@ -430,7 +430,7 @@ namespace VSG_SFP
                         Console.WriteLine(errStr);
                 } while (err != 0);
 
-                M9381chan2.Initialize(M9381Chan2resource, idQuery, reset, optionsString);
+                M9381chan2.Initialize(M9381Chan2resource, idQuery, reset, vsgOptionsString);
                 
                 do
                 {

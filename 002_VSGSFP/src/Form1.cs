@@ -556,11 +556,10 @@ namespace VSG_SFP
                     System.IO.FileStream iqStream = new System.IO.FileStream(filePath + fileName, System.IO.FileMode.Open);
                     System.IO.BinaryReader iqData = new System.IO.BinaryReader(iqStream);
                     double[] iq = new double[n];
-                    byte[] sample = new byte[2];
 
                     for (int i = 0; i < n; i++)
                     {
-                        sample = iqData.ReadBytes(2);
+                        byte[] sample = iqData.ReadBytes(2);
                         // The samples are big-endian. Reversing the bytes makes ToInt16 read them
                         // correctly on little-endian Windows. Dividing by 32768 maps the range to
                         // [-1, 1): for example, 0x4000 becomes 0.5.
@@ -595,9 +594,8 @@ namespace VSG_SFP
                     //skip leading header bytes
                     for (int i = 0; i < 50; i++)
                         headerData.ReadByte();
-                    byte[] tmp = new byte[8];
                     //double sampleRate; // 64-bit (double precession) floating point number
-                    tmp = headerData.ReadBytes(8);
+                    byte[] tmp = headerData.ReadBytes(8);
                     // Header doubles and floats are big-endian as well, so they are reversed
                     // before conversion.
                     Array.Reverse(tmp);
@@ -660,7 +658,6 @@ namespace VSG_SFP
                     arbRmsValue = -20.0 * Math.Log10(BitConverter.ToDouble(tmp, 0));
 
                     //scale factor in percent
-                    tmp = new byte[4];
                     tmp = headerData.ReadBytes(4);
                     Array.Reverse(tmp);
                     // The header stores scale as a percentage. A stored 50 becomes 0.5.
@@ -781,11 +778,9 @@ namespace VSG_SFP
             // load a shorter piece of the waveform
             try
             {
-                Exception ex;
                 if (fileName.Contains(".wfm") || fileName.Contains(".SECUREWAVE"))
                 {
-                    ex = new Exception("Can not load short version of Signal Studio Waveform");
-                    throw ex;
+                    throw new Exception("Can not load short version of Signal Studio Waveform");
                 }
                 else if (fileName.Contains(".WAVEFORM"))
                 {
@@ -797,9 +792,8 @@ namespace VSG_SFP
                     //skip leading header bytes
                     for (int i = 0; i < 50; i++)
                         headerData.ReadByte();
-                    byte[] tmp = new byte[8];
                     //double sampleRate; // 64-bit (double precession) floating point number
-                    tmp = headerData.ReadBytes(8);
+                    byte[] tmp = headerData.ReadBytes(8);
                     Array.Reverse(tmp);
                     arbSampleRate = BitConverter.ToDouble(tmp, 0);
                     //uint32 reserved_1_; // Reserved
@@ -856,7 +850,6 @@ namespace VSG_SFP
                     arbRmsValue = -20.0 * Math.Log10(BitConverter.ToDouble(tmp, 0));
 
                     //scale factor in percent
-                    tmp = new byte[4];
                     tmp = headerData.ReadBytes(4);
                     Array.Reverse(tmp);
                     arbScale = BitConverter.ToSingle(tmp, 0) / 100;
@@ -868,12 +861,11 @@ namespace VSG_SFP
                     System.IO.FileInfo fileInfo = new System.IO.FileInfo(filePath + fileName);
                     long n = fileInfo.Length / 2;     //length in values, two per sample
                     // The length check divides the sample count, half the values, by the rate.
-                    double wfLength = (double)(n / 2) / (double)arbSampleRate;    //length in s
+                    double wfLength = (n / 2) / arbSampleRate;    //length in s
 
                     if (wfLength < (timeToLoad + startTime)) //error checking regarding time
                     {
-                        ex = new Exception("Waveform shorter than requested time");
-                        throw ex;
+                        throw new Exception("Waveform shorter than requested time");
                     }
                     //timeToLoad and startTime are in s, we need n in samples
                     n = (int)(timeToLoad * arbSampleRate * 2);
@@ -883,13 +875,12 @@ namespace VSG_SFP
                     System.IO.FileStream iqStream = new System.IO.FileStream(filePath + fileName, System.IO.FileMode.Open);
                     System.IO.BinaryReader iqData = new System.IO.BinaryReader(iqStream);
                     double[] iq = new double[n];
-                    byte[] sample = new byte[2];
 
                     for (int i = 0; i < startPoint; i++) //skip unwanted data
                         iqData.ReadBytes(2);
                     for (int i = 0; i < n; i++)
                     {
-                        sample = iqData.ReadBytes(2);
+                        byte[] sample = iqData.ReadBytes(2);
                         Array.Reverse(sample);
                         iq[i] = BitConverter.ToInt16(sample, 0) / 32768.0;
                     }
@@ -971,11 +962,10 @@ namespace VSG_SFP
 
                     System.IO.FileInfo fileInfo = new System.IO.FileInfo(filePath + fileName);
                     long n = fileInfo.Length / 8;
-                    double wfLength = (double)(n / 2) / (double)arbSampleRate;
+                    double wfLength = (n / 2) / arbSampleRate;
                     if (wfLength < (timeToLoad + startTime)) //error checking regarding time
                     {
-                        ex = new Exception("Waveform shorter than requested time");
-                        throw ex;
+                        throw new Exception("Waveform shorter than requested time");
                     }
                     // As in the .WAVEFORM branch, the count is in values at two per sample, and
                     // each is read as one double.
@@ -1089,7 +1079,7 @@ namespace VSG_SFP
             {
                 // For 80+80, channel 2 sits 300 MHz above channel 1. With channel 1 at 5200 MHz,
                 // channel 2 is set to 5500 MHz.
-                Freq2MHzControl.Value = FreqMHzControl.Value + new decimal(300);
+                Freq2MHzControl.Value = FreqMHzControl.Value + 300;
                 if (mInitComplete) readGuiControls();
             }
 

@@ -17,10 +17,10 @@ namespace Agilent.Autobot.Lib
             try
             {
                 rm = new ResourceManager();
-                string[] IChassisStrings = rm.findResources("PXI?*INSTR");
-                foreach (string chassisString in IChassisStrings)
+                string[] resourceStrings = rm.findResources("PXI?*INSTR");
+                foreach (string resourceString in resourceStrings)
                 {
-                    VirtualModule module = rm.getModule(chassisString);
+                    VirtualModule module = rm.getModule(resourceString);
                     addToChassisList(chassisDictionary, module);
                 }
                 
@@ -45,12 +45,12 @@ namespace Agilent.Autobot.Lib
             VirtualChassis chassis;
             try
             {
-                chassis = chassisDictionary[(int)module.chassisNumber];
+                chassis = chassisDictionary[module.chassisNumber];
             }
             catch (KeyNotFoundException)
             {
                 chassis = new VirtualChassis();
-                chassisDictionary[(int)module.chassisNumber] = chassis;
+                chassisDictionary[module.chassisNumber] = chassis;
             }
 
             if (module.slotNumber != -1)

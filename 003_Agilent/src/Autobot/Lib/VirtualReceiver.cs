@@ -41,9 +41,9 @@ namespace Agilent.Autobot.Lib
         {
             // The three cards may sit in any order, so the reported span uses the lowest and
             // highest slot.
-            int slotOne = Math.Min(synthesizer.slotNumber, Math.Min(downConverter.slotNumber, digitizer.slotNumber));
-            int slotThree = Math.Max(synthesizer.slotNumber, Math.Max(downConverter.slotNumber, digitizer.slotNumber));
-            StringBuilder builder = new StringBuilder(string.Format("::Receiver (M9391A): chassis {0}, slots {1}-{2}::\n", synthesizer.chassisNumber, slotOne, slotThree));
+            int firstSlot = Math.Min(synthesizer.slotNumber, Math.Min(downConverter.slotNumber, digitizer.slotNumber));
+            int lastSlot = Math.Max(synthesizer.slotNumber, Math.Max(downConverter.slotNumber, digitizer.slotNumber));
+            StringBuilder builder = new StringBuilder(string.Format("::Receiver (M9391A): chassis {0}, slots {1}-{2}::\n", synthesizer.chassisNumber, firstSlot, lastSlot));
             builder.Append("Name: ").Append(this.name).Append("\n");
             builder.Append("VISA address: ").Append(GetVisaAddress()).Append("\n");
 

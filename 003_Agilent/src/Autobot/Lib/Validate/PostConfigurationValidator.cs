@@ -23,13 +23,13 @@ namespace Agilent.Autobot.Lib.Validate
             VirtualTriggerBus bus = new VirtualTriggerBus(chassis);
 
             VirtualReference reference = null;
-            foreach (VirtualReference r2 in chassis.References)
+            foreach (VirtualReference candidate in chassis.References)
             {
                 // Only a reference in slot 10 counts; with none, validation stops after one
                 // failure.
-                if (r2.Reference.slotNumber == 10)
+                if (candidate.Reference.slotNumber == 10)
                 {
-                    reference = r2;
+                    reference = candidate;
                     break;
                 }
             }
@@ -87,10 +87,10 @@ namespace Agilent.Autobot.Lib.Validate
             foreach (VirtualSource source in chassis.Sources)
             {
                 //Make sure we use are hearing ACL triggers.
-                List<VirtualModule> modulesThatWillHearACLTriggers = bus.GetModulesThatWillHear(source.AlcHoldTrig, source.Modulator);
+                List<VirtualModule> modulesThatWillHearAlcTriggers = bus.GetModulesThatWillHear(source.AlcHoldTrig, source.Modulator);
                 // Exactly one listener, the same source's RF output, must hear the modulator's ALC
                 // line.
-                if (modulesThatWillHearACLTriggers.Count != 1 || modulesThatWillHearACLTriggers[0] != source.RfOutput)
+                if (modulesThatWillHearAlcTriggers.Count != 1 || modulesThatWillHearAlcTriggers[0] != source.RfOutput)
                 {
                     logger.MarkAsFailed();
                     logger.Append("M9381A ACL trigger test failed.\n");

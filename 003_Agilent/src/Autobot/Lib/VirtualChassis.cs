@@ -287,9 +287,9 @@ namespace Agilent.Autobot.Lib
             {
                 // Line 6 is tried first, and then the search runs downward from 7, so sources take
                 // high lines, away from the receivers' lines 1 to 4.
-                if(isTriggerBusPathOpen(6, getHomeTriggerBusNumber(source.Synthesizer), getHomeTriggerBusNumber(source.Modulator)))
+                if(isTriggerBusPathOpen(VirtualSource.DEFAULT_EXT_TRIG_INPUT, getHomeTriggerBusNumber(source.Synthesizer), getHomeTriggerBusNumber(source.Modulator)))
                 {
-                    source.ExtTrigInput = 6;
+                    source.ExtTrigInput = VirtualSource.DEFAULT_EXT_TRIG_INPUT;
                 }
                 else
                 {
@@ -311,9 +311,9 @@ namespace Agilent.Autobot.Lib
 
                 // ALC hold prefers line 7, from modulator to RF output, with the same downward
                 // fallback as above.
-                if (isTriggerBusPathOpen(7, getHomeTriggerBusNumber(source.Modulator), getHomeTriggerBusNumber(source.RfOutput)))
+                if (isTriggerBusPathOpen(VirtualSource.DEFAULT_ALC_HOLD_TRIG, getHomeTriggerBusNumber(source.Modulator), getHomeTriggerBusNumber(source.RfOutput)))
                 {
-                    source.AlcHoldTrig = 7;
+                    source.AlcHoldTrig = VirtualSource.DEFAULT_ALC_HOLD_TRIG;
                 }
                 else
                 {

@@ -133,10 +133,6 @@ namespace Agilent.Autobot.Lib
                 
                 return new VirtualModule(device_address, manufacturerName.ToString(), manufacturerId, modelName.ToString(), modelCode, chassisNumber, slotNumber);
             }
-            catch (Exception e)
-            {
-                throw e;
-            }
             finally
             {
                 // close the resource

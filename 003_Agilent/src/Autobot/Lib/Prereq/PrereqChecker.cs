@@ -53,7 +53,6 @@ namespace Agilent.Autobot.Lib.Prereq
         /// </summary>
         private static void GetSoftwareVersions(out Version chassisVersion, out Version sourceVersion, out Version receiverVersion, out Version ioLibsVersion)
         {
-            Version chassisVersion2 = null, sourceVersion2 = null, receiverVersion2 = null, ioLibsVersion2 = null;
             chassisVersion = sourceVersion = receiverVersion = ioLibsVersion = null;
 
             // Uses the 32-bit registry view, so the same keys are read whether the process runs as
@@ -96,24 +95,24 @@ namespace Agilent.Autobot.Lib.Prereq
                                                 String softwareName = ((String)softwareReg.GetValue("DisplayName")).Trim();
                                                 if (softwareName.Equals("Agilent M9018 PXIe Chassis"))
                                                 {
-                                                    chassisVersion2 = new Version((String)softwareReg.GetValue("DisplayVersion"));
+                                                    chassisVersion = new Version((String)softwareReg.GetValue("DisplayVersion"));
                                                 }
                                                 else if (softwareName.Equals("Agilent M938x"))
                                                 {
-                                                    sourceVersion2 = new Version((String)softwareReg.GetValue("DisplayVersion"));
+                                                    sourceVersion = new Version((String)softwareReg.GetValue("DisplayVersion"));
                                                 }
                                                 else if (softwareName.Equals("Agilent M9391"))
                                                 {
-                                                    receiverVersion2 = new Version((String)softwareReg.GetValue("DisplayVersion"));
+                                                    receiverVersion = new Version((String)softwareReg.GetValue("DisplayVersion"));
                                                 }
                                                 else if (softwareName.Contains("Agilent IO Libraries Suite"))
                                                 {
-                                                    ioLibsVersion2 = new Version((String)softwareReg.GetValue("DisplayVersion"));
+                                                    ioLibsVersion = new Version((String)softwareReg.GetValue("DisplayVersion"));
                                                 }
 
                                                 // Stops the scan once all four versions are found;
                                                 // if several entries match, the last one read wins.
-                                                if (chassisVersion2 != null && sourceVersion2 != null && receiverVersion2 != null && ioLibsVersion2 != null)
+                                                if (chassisVersion != null && sourceVersion != null && receiverVersion != null && ioLibsVersion != null)
                                                 {
                                                     // break out if we've found all the info we need
                                                     break;
@@ -133,11 +132,6 @@ namespace Agilent.Autobot.Lib.Prereq
                     }
                 }
             }
-
-            chassisVersion = chassisVersion2;
-            sourceVersion = sourceVersion2;
-            receiverVersion = receiverVersion2;
-            ioLibsVersion = ioLibsVersion2;
         }
     }
 }

@@ -169,16 +169,16 @@ namespace Agilent.Autobot.Lib
 
             // For 40 doubles, the first 20 alternate 0 and 1 and the last 20 are zero.
             double[] iq = new double[40];
-			int num_zeroes = 20;
+			int num_alternating = 20;
 			int i;
-			for (i = 0; i < num_zeroes; ++i)
+			for (i = 0; i < num_alternating; ++i)
 			{
 				if ((i % 2) == 1)
 					iq[i] = +1.0f;
 				else
 					iq[i] = 0.0f;
 			}
-			for (i = num_zeroes; i < iq.Length; ++i)
+			for (i = num_alternating; i < iq.Length; ++i)
 				iq[i] = 0.0f;
 
             sourceDriver.ALC.Enabled = false;
